@@ -18,10 +18,10 @@ public class Scene
         ["hit"] = "Untagged", ["finish"] = "Player",
     };
 
-    public readonly GameObject faceManager = new GameObject("faceManager");
+    readonly GameObject faceManager = new GameObject("faceManager");
     public readonly FaceController faceController;
     public readonly PlayerControlScript playerControl;
-    public readonly List<GameObject> faces = new List<GameObject>();
+    readonly List<GameObject> faces = new List<GameObject>();
     readonly LeftOKScript leftOK;
     readonly RightOKScript rightOK;
     readonly LeftPanicScript leftPanic;
