@@ -92,9 +92,9 @@ public class Scene
             contacts.Add((parts[0], other));
         }
 
+        Time.deltaTime = 1f / FramesPerSecond;
         for (int frame = 0; frame < FramesPerSecond && Application.requestedLevel == null; frame++)
         {
-            Time.deltaTime = 1f / FramesPerSecond;
             foreach (var (word, other) in contacts)
             {
                 switch (word)
