@@ -10,6 +10,8 @@ using UnityEngine;
 public class Scene
 {
     public const int FramesPerSecond = 8;
+    // Rendering runs faster than the physics step: a step comes only in every second frame.
+    public const int FramesPerPhysicsStep = 2;
 
     // The tag of each word's collider, unless the word ends in ":TAG".
     static readonly Dictionary<string, string> DefaultTags = new Dictionary<string, string>
@@ -73,7 +75,8 @@ public class Scene
 
     /// <summary>
     /// Plays one second, in frames of 1/FramesPerSecond s, with these words touching: a sensor word's
-    /// collider stays in its trigger every frame, "hit" and "finish" enter theirs in the first frame.
+    /// collider stays in its trigger in every physics step, "hit" and "finish" enter theirs in the
+    /// first one. Sensors get FixedUpdate before each step, as the engine calls it.
     /// An unknown word is named on standard error and skipped. Stops after a frame that asks for a
     /// level to load.
     /// </summary>
@@ -95,16 +98,23 @@ public class Scene
         Time.deltaTime = 1f / FramesPerSecond;
         for (int frame = 0; frame < FramesPerSecond && Application.requestedLevel == null; frame++)
         {
-            foreach (var (word, other) in contacts)
+            if (frame % FramesPerPhysicsStep == 0)
             {
-                switch (word)
+                leftOK.FixedUpdate();
+                rightOK.FixedUpdate();
+                leftPanic.FixedUpdate();
+                rightPanic.FixedUpdate();
+                foreach (var (word, other) in contacts)
                 {
-                    case "leftok": leftOK.OnTriggerStay(other); break;
-                    case "rightok": rightOK.OnTriggerStay(other); break;
-                    case "leftpanic": leftPanic.OnTriggerStay(other); break;
-                    case "rightpanic": rightPanic.OnTriggerStay(other); break;
-                    case "hit" when frame == 0: faceController.OnTriggerEnter(other); break;
-                    case "finish" when frame == 0: finishLine.OnTriggerEnter(other); break;
+                    switch (word)
+                    {
+                        case "leftok": leftOK.OnTriggerStay(other); break;
+                        case "rightok": rightOK.OnTriggerStay(other); break;
+                        case "leftpanic": leftPanic.OnTriggerStay(other); break;
+                        case "rightpanic": rightPanic.OnTriggerStay(other); break;
+                        case "hit" when frame == 0: faceController.OnTriggerEnter(other); break;
+                        case "finish" when frame == 0: finishLine.OnTriggerEnter(other); break;
+                    }
                 }
             }
             leftOK.Update();

@@ -15,12 +15,17 @@ public class LeftOKScript : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        // Update resets the count each frame, so this reports only Track contact counted since the
-        // last frame.
+        // FixedUpdate resets the count before each physics step, so this reports the Track contact of
+        // the last step, also in frames that have no step.
         if (_count > 0)
             faceManager.SendMessage("ActivateOKLeft");
         else
             faceManager.SendMessage("DeactivateOKLeft");
+    }
+
+    // FixedUpdate is called before each physics step
+    public void FixedUpdate()
+    {
         _count = 0;
     }
 

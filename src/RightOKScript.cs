@@ -13,11 +13,16 @@ public class RightOKScript : MonoBehaviour
     
     public void Update()
     {
-        // The count is cleared after each report, so contact is judged afresh every frame.
+        // The count is cleared before each physics step, so contact is judged afresh every step.
         if (_count > 0)
             faceManager.SendMessage("ActivateOKRight");
         else
             faceManager.SendMessage("DeactivateOKRight");
+    }
+
+    // FixedUpdate is called before each physics step
+    public void FixedUpdate()
+    {
         _count = 0;
     }
 

@@ -42,6 +42,7 @@ public class SceneTests
     [InlineData("rightok", "rightOKFace")]
     [InlineData("leftpanic", "leftPanicFace")]
     [InlineData("rightpanic", "rightPanicFace")]
+    // The face check comes in the last frame, which has no physics step.
     public void SensorReportsOnlyTrackContactOfTheLastSecond(string word, string face)
     {
         var scene = new Scene();
